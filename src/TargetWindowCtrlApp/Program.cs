@@ -7,8 +7,7 @@ internal static class Program {
 		using (System.IO.Stream iconStream = typeof(Program).Assembly.GetManifestResourceStream("TargetWindowCtrlApp.AppIcon.ico")) {
 			if (iconStream == null) { return null; }
 
-			var icon = new System.Drawing.Icon(iconStream);
-			return icon;
+			return new System.Drawing.Icon(iconStream);
 		}
 	}
 	/// <summary>
