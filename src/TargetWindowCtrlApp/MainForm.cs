@@ -35,6 +35,7 @@ internal class MainForm : Form {
 	private void Apply(object sender, EventArgs e) {
 		IntPtr hWnd = IntPtr.Zero;
 		uint processId;
+		Process[] processes = Process.GetProcessesByName(Settings.ProcessName);
 		do {
 			hWnd = FindWindowEx(IntPtr.Zero, hWnd, Settings.WindowClassName, Settings.WindowName is "" ? null : Settings.WindowName);
 			if (hWnd == IntPtr.Zero) {
@@ -42,7 +43,7 @@ internal class MainForm : Form {
 				return;
 			}
 			GetWindowThreadProcessId(hWnd, out processId);
-		} while (!Process.GetProcessesByName(Settings.ProcessName).Any(process => process.Id == processId));
+		} while (!processes.Any(process => process.Id == processId));
 
 		if (Settings.IsTitlebarLess) {
 			uint style = GetWindowLong(hWnd, GWL_STYLE);
